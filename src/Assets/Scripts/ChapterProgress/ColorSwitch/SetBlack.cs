@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SetBlack : MonoBehaviour
+{
+    public bool black;
+    // Start is called before the first frame update
+    void Start()
+    {
+        black = true;
+    }
+}

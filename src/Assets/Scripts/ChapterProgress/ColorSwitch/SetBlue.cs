@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SetBlue : MonoBehaviour
+{
+    public bool blue;
+    // Start is called before the first frame update
+    void Start()
+    {
+        blue = true;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SetGreen : MonoBehaviour
+{
+    public bool green;
+    // Start is called before the first frame update
+    void Start()
+    {
+        green = true;
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NeverSleep : MonoBehaviour
+{
+    void Awake()
+    {
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;    
+    }
+
+}
