@@ -113,7 +113,7 @@ namespace UnityEngine
     public static class Application
     {
         public static string persistentDataPath = "";
-        public static bool hasQuit { get; private set; }
+        public static bool hasQuit { get; internal set; }
 
         public static void Quit() => hasQuit = true;
     }
