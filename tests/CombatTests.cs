@@ -9,9 +9,17 @@ public class CombatTests
     {
         var scene = new FieldScene();
         float expectedX = scene.spawn.transform.position.x + scene.spawn.distance;
-        Host.Step();
+        Transform player = scene.player.transform;
+        (Input.mousePosition, Input.buttonHeld) = (new Vector3(Screen.width * 0.9f, 0f), true);
+        Host.Run(0.5f);
+        Assert.Equal(1, scene.chara.anim.GetInteger("TaeAnim"));
+        Assert.True(player.position.x > 1f);
         FieldScene.Touch(scene.player, scene.spawn.gameObject);
         Host.Step();
+        float stopped = player.position.x;
+        Host.Run(0.5f);
+        Assert.Equal(stopped, player.position.x);
+        Assert.Equal(0, scene.chara.anim.GetInteger("TaeAnim"));
 
         GameObject enemy = GameObject.FindWithTag("Enemy");
         Assert.Equal(expectedX, enemy.transform.position.x);
@@ -85,7 +93,11 @@ public class CombatTests
         var scene = new FieldScene();
         scene.enemyPrefab.GetComponent<NormalEnemy>().speed = 1f;
         NormalEnemy enemy = Game.Fight(scene);
-        Host.Run(1f);
+        GameObject[] spent = Game.Circles();
+        Host.Run(0.5f);
+        Assert.True(spent.All(c => c.GetComponent<SpriteRenderer>().color.r < 0.99f));
+        Host.Run(0.5f);
+        Assert.True(spent.All(c => c == null));
         Assert.Equal(0.9f, enemy.speed, 3);
         Host.Run(3f);
         Assert.Equal(0.7f, enemy.speed);
