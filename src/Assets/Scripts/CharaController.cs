@@ -40,19 +40,10 @@ public class CharaController : MonoBehaviour
 
     public IEnumerator ReuniteEffects()
     {
-        GameObject[] selfColor = gameObject.GetComponent<SelfManager>().selfColor;
-        for (float t = 0f; t < 1f; t += Time.deltaTime)
-        {
-            foreach (GameObject part in selfColor)
-            {
-                SpriteRenderer rend = part.GetComponent<SpriteRenderer>();
-                rend.color = Color.Lerp(rend.color, Color.white, t);
-            }
-            yield return null;
-        }
-        foreach (GameObject part in selfColor)
+        foreach (GameObject part in gameObject.GetComponent<SelfManager>().selfColor)
         {
             part.GetComponent<SpriteRenderer>().color = Color.white;
+            yield return new WaitForSeconds(0.2f);
         }
     }
 }
