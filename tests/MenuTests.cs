@@ -28,6 +28,30 @@ public class MenuTests
     }
 
     [Fact]
+    public void TheEndIllustrationAndTheFinalFinishTheChapterToo()
+    {
+        FieldScene.Begin("CH8-c");
+        Canvas illustration = FieldScene.Make<Canvas>("End illustration", "Respawn");
+        illustration.enabled = false;
+        FinishChapter finish = FieldScene.Make<FinishChapter>("Chapter end");
+        finish.chapterNo = 8;
+        Host.Step();
+        finish.gameObject.SendMessage("ChapterIlluEnd");
+        Assert.True(illustration.enabled);
+        Host.Run(2.9f);
+        Assert.Equal(0, SaveSystem.GetInt("progress"));
+        Host.Run(0.2f);
+        Assert.Equal(("Character Selection", 8), (Game.Scene, SaveSystem.GetInt("progress")));
+
+        FinishChapter final = FieldScene.Make<FinishChapter>("Final");
+        final.chapterNo = 9;
+        final.Final();
+        Host.Step();
+        Host.Reset(Application.persistentDataPath, "_Intro Screen");
+        Assert.Equal(9, SaveSystem.GetInt("progress"));
+    }
+
+    [Fact]
     public void MenusRestartPauseQuitAndLoadScenes()
     {
         var scene = new FieldScene();
