@@ -20,10 +20,10 @@ namespace UnityEngine.Video
 {
     public class VideoPlayer : Behaviour
     {
-        public bool isPrepared { get; private set; }
         public bool isPlaying { get; private set; }
 
-        public void Prepare() => isPrepared = true;
+        /// <summary>Nothing to load here: the video plays at once.</summary>
+        public void Prepare() { }
         public void Play() => isPlaying = true;
     }
 }
