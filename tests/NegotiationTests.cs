@@ -30,16 +30,23 @@ public class NegotiationTests
     }
 
     [Theory]
-    [InlineData(2, true)]
-    [InlineData(1, false)]
-    public void TwoAnswersOfTheSelfsColourReuniteAndFewerAreGameOver(int fits, bool reunited)
+    [InlineData(2, true, true)]
+    [InlineData(1, false, true)]
+    [InlineData(1, false, false)]
+    public void TwoAnswersOfTheSelfsColourReuniteAndFewerAreGameOver(int fits, bool reunited, bool choosing)
     {
         var scene = new FieldScene();
         Host.Step();
         (scene.self.self, scene.self.healthBlue) = ("blue", 0);
         scene.self.SeparateSelf();
         Host.Step();
-        Game.Negotiate(scene.negotiation, fits);
+        if (choosing) Game.Negotiate(scene.negotiation, fits);
+        else
+        {
+            Game.Answer(scene.negotiation, true);
+            scene.negotiation.Confirm();
+            scene.negotiation.Confirm();
+        }
         Host.Run(1.1f);
 
         Assert.Equal(reunited ? 2 : 0, scene.self.healthBlue);

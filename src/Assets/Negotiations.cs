@@ -140,6 +140,7 @@ public class Negotiations : MonoBehaviour
     void Conversation()
     {
         answer = 0;
+        chosenAnswerColor = null;
         if (round == 2)
         {
             question.text = "Why?";
