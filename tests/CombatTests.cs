@@ -131,6 +131,7 @@ public class CombatTests
         var scene = new FieldScene();
         NormalEnemy enemy = Game.Fight(scene);
         scene.self.healthGreen = 1;
+        scene.player.transform.position = new Vector3(30f, 0f);
         scene.Press(FieldScene.Segment(GameObject.FindWithTag("ActiveHealth")) == "Green" ? "Magenta" : "Green");
         Host.Step();
 
@@ -139,7 +140,9 @@ public class CombatTests
         GameObject soul = Object.FindObjectsOfType<SoulCaught>().Single().gameObject;
         Assert.Equal(Color.green, soul.GetComponent<Renderer>().material.color);
         Vector3 start = soul.transform.position;
-        Host.Run(1f);
+        Host.Run(0.4f);
+        Assert.InRange(soul.transform.position.x, 23f, 37f);
+        Host.Run(0.6f);
         Assert.NotEqual(start, soul.transform.position);
 
         soul.SendMessage("OnMouseDown");

@@ -11,6 +11,7 @@ public class SoulFlying : MonoBehaviour
     void Start()
     {
         pos = gameObject.transform.position;
+        randompoint = pos;
 
         if(gameObject.CompareTag("Hit"))
         {
