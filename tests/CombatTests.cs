@@ -73,7 +73,10 @@ public class CombatTests
             (scene.self.healthRed, scene.self.healthGreen, scene.self.healthBlue) = (5, 5, 5);
             GameObject white = new GameObject("White") { tag = "ActiveHealth" };
             white.AddComponent<SetWhite>();
+            var log = new System.IO.StringWriter();
+            System.Console.SetOut(log);
             scene.Press(r.segment);
+            Assert.Equal("NOT " + r.segment.ToLower(), log.ToString().Trim());
             Assert.Equal((5 - r.red, 5 - r.green, 5 - r.blue), (scene.self.healthRed, scene.self.healthGreen, scene.self.healthBlue));
             Assert.Equal("ActiveHealth", white.tag);
             white.tag = "Untagged";

@@ -21,7 +21,7 @@ public class RingRed : MonoBehaviour
         }
         else
         {
-            Debug.Log("NOT blue");
+            Debug.Log("NOT red");
             characterHealth.healthRed--;
             characterHealth.UpdateHealth();
         }

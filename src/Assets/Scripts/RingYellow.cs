@@ -21,7 +21,7 @@ public class RingYellow : MonoBehaviour
         }
         else
         {
-            Debug.Log("NOT blue");
+            Debug.Log("NOT yellow");
             characterHealth.healthBlue--;
             characterHealth.UpdateHealth();
         }
