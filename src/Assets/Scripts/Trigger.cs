@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 public class TriggerManager : MonoBehaviour
 {
@@ -13,7 +12,6 @@ public class TriggerManager : MonoBehaviour
     {
         showText.enabled = false;
     }
-    private static Dictionary<string, int> bm;
 
     void OnTriggerEnter2D(Collider2D collision)
     {
